@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// The publisher whose logo the game shows, kept across scenes.
+/// </summary>
+public class ThePlatformManager : MonoBehaviour
+{
+    public enum LOGO { Syratra_Studio, Soldatia_Studio }
+
+    public static ThePlatformManager Instance;
+
+    public LOGO m_eLogo = LOGO.Syratra_Studio;
+    public Sprite m_spSyraTraLogo;
+    public Sprite m_spSoldatiaLogo;
+
+    void Awake()
+    {
+        Instance = this;
+        DontDestroyOnLoad(gameObject);
+    }
+}
