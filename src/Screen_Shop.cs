@@ -102,27 +102,27 @@ public class Screen_Shop : MonoBehaviour
             case SHOP.ShopBurger:
                 m_imaItem.sprite = ConfigBurgerLayer.Instance.LIST_CONFIG_BUGER_LAYER[m_iIndexOfItem].pSpriteBurgerLayer;
                 m_txtNameItem.text = ConfigBurgerLayer.Instance.LIST_CONFIG_BUGER_LAYER[m_iIndexOfItem].pLayerName;
-                // An item with pLevelUnlock 3 shows "UNLOCK AT LEVEL 4" and counts as unlocked
-                // once m_iMaxCurrentLevel reaches 3.
-                if (ThePlayerManager.Instance.m_iMaxCurrentLevel >= ConfigBurgerLayer.Instance.LIST_CONFIG_BUGER_LAYER[m_iIndexOfItem].pLevelUnlock)
+                // An item is unlocked from its unlock level on, as ConfigBurgerLayer unlocks it:
+                // pLevelUnlock 3 shows "UNLOCK AT LEVEL 3" until m_iMaxCurrentLevel reaches 2.
+                if (ThePlayerManager.Instance.m_iMaxCurrentLevel + 1 >= ConfigBurgerLayer.Instance.LIST_CONFIG_BUGER_LAYER[m_iIndexOfItem].pLevelUnlock)
                 {
                     m_txtContent.text = "UNLOCKED";
                 }
                 else
                 {
-                    m_txtContent.text = "UNLOCK AT LEVEL " + (ConfigBurgerLayer.Instance.LIST_CONFIG_BUGER_LAYER[m_iIndexOfItem].pLevelUnlock +1);
+                    m_txtContent.text = "UNLOCK AT LEVEL " + ConfigBurgerLayer.Instance.LIST_CONFIG_BUGER_LAYER[m_iIndexOfItem].pLevelUnlock;
                 }
                 break;
             case SHOP.ShopWater:
                 m_imaItem.sprite = ConfigBurgerLayer.Instance.LIST_CONFIG_WATER[m_iIndexOfItem].pSpriteWater;
                 m_txtNameItem.text = ConfigBurgerLayer.Instance.LIST_CONFIG_WATER[m_iIndexOfItem].pWaterName;
-                if (ThePlayerManager.Instance.m_iMaxCurrentLevel >= ConfigBurgerLayer.Instance.LIST_CONFIG_WATER[m_iIndexOfItem].pLevelUnlock)
+                if (ThePlayerManager.Instance.m_iMaxCurrentLevel + 1 >= ConfigBurgerLayer.Instance.LIST_CONFIG_WATER[m_iIndexOfItem].pLevelUnlock)
                 {
                     m_txtContent.text = "UNLOCKED";
                 }
                 else
                 {
-                    m_txtContent.text = "UNLOCK IN LEVEL " + (ConfigBurgerLayer.Instance.LIST_CONFIG_WATER[m_iIndexOfItem].pLevelUnlock + 1);
+                    m_txtContent.text = "UNLOCK IN LEVEL " + ConfigBurgerLayer.Instance.LIST_CONFIG_WATER[m_iIndexOfItem].pLevelUnlock;
                 }
                 break;
         }
