@@ -12,6 +12,7 @@ public class Screen_Pause : MonoBehaviour
         m_buBurgerShop.onClick.AddListener(() => { ThePopupManager.Instance.Show_ScreenShop(); });
         m_buHome.onClick.AddListener(() => { TheStaticFunction.OpenScene ("Menu"); });
         m_buSetting.onClick.AddListener(() => { ThePopupManager.Instance.Show_ScreenSetting(); });
+        m_buLike.onClick.AddListener(() => { TheStaticFunction.OpenLink(TheGameConfig.LINK_LIKE); });
     }
     /// <summary>
     /// Banner and time scale are paired with OnEnable, so closing the pause always resumes at
