@@ -270,13 +270,12 @@ namespace UnityEngine
                     Tap(words[1]);
                 else if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
                     Wait(seconds);
-                else if (words.Length > 0)
+                else
                 {
-                    output.WriteLine("commands: tap NAME | wait SECONDS");
+                    if (words.Length > 0)
+                        output.WriteLine("commands: tap NAME | wait SECONDS");
                     continue;
                 }
-                else
-                    continue;
                 PrintScreen();
             }
             if (quit)
