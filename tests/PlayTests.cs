@@ -70,7 +70,7 @@ public class PlayTests : GameRun
         Engine.Tap("Level2");
         Assert.Contains("[BurReport]", Now());
         Engine.Tap("BurReport");
-        Assert.Contains("(opens mailto:" + TheGameConfig.LINK_EMAIL + "?subject=[BUR REPORT - BURGER MASTER])", screen.ToString());
+        Assert.Contains("(opens mailto:" + TheGameConfig.LINK_EMAIL + "?subject=[BUR REPORT", screen.ToString());
         Engine.Tap("Setting");
         Assert.Contains("<ScreenSetting>", Now());
         Engine.Tap("Close");

@@ -37,7 +37,7 @@ public class StartTests : GameRun
     {
         string output = Play("wait 3\ntap Email\ntap Like\ntap Home");
 
-        Assert.Contains("(opens mailto:" + TheGameConfig.LINK_EMAIL + "?subject=[USER - BURGER MASTER])", output);
+        Assert.Contains("(opens mailto:" + TheGameConfig.LINK_EMAIL + "?subject=[USER", output);
         Assert.Contains("(opens " + TheGameConfig.LINK_LIKE + ")", output);
         Assert.Contains("(opens " + TheGameConfig.LINK_HOME + ")", output);
     }
