@@ -36,12 +36,16 @@ public class ConfigBurgerLayer : MonoBehaviour
 
     private void Awake ()
     {
+        // A copy made by a later load of the same scene gives way to the kept one.
+        if (Instance)
+        {
+            Destroy(gameObject);
+            return;
+        }
         Instance = this;
     }
     private void Start ()
     {
-        // Because this object survives loads, a later scene copy of it would replace Instance
-        // while the first one stays alive.
         DontDestroyOnLoad(this.gameObject);
         Debug.Log("MAX: " + ThePlayerManager.Instance.m_iMaxCurrentLevel);
         UnlockBurger();

@@ -18,6 +18,11 @@ public class TheAdmobManager : MonoBehaviour
 
     void Awake()
     {
+        if (Instance)
+        {
+            Destroy(gameObject);
+            return;
+        }
         Instance = this;
         DontDestroyOnLoad(gameObject);
 

@@ -31,13 +31,18 @@ public class TheAudioManager : MonoBehaviour {
     public AudioClip m_auBell;
     void Awake()
     {
+        // A copy made by a later load of the same scene gives way to the kept one of its kind.
+        if (m_eAudio == AUDIO.Music ? Mu_Instance : So_Instance)
+        {
+            Destroy(gameObject);
+            return;
+        }
         // Persists across scene loads, so music continues between scenes.
         DontDestroyOnLoad(this.gameObject);
     }
 	// Use this for initialization
 	void Start () {
-        // The static slot is filled in Start, so callers see null until this Start has run. A
-        // later copy started with the same m_eAudio takes over the slot.
+        // The static slot is filled in Start, so callers see null until this Start has run.
         m_pAudioSound = GetComponent<AudioSource>();
         switch(m_eAudio)
         {

@@ -22,7 +22,13 @@ public class TheDataStorage : MonoBehaviour
     private void Awake()
     {
         // Unit runs straight away and both its paths read ThePlayerManager.Instance, so that
-        // instance must already be set.
+        // instance must already be set. A copy made by a later load of the same scene gives way
+        // to the kept one.
+        if (Instance)
+        {
+            Destroy(gameObject);
+            return;
+        }
         Instance = this;
         DontDestroyOnLoad(this.gameObject);
         Unit();
@@ -131,12 +137,12 @@ public class TheDataStorage : MonoBehaviour
             {
                 string strXml = streamReader.ReadToEnd();
                 //Write file
-                FileStream fileWrite = new FileStream(TheGameConfig.DATA_PATH, FileMode.Create);
-                StreamWriter streamWriter = new StreamWriter(fileWrite);
-                // FileMode.Create truncates, so each save rewrites the whole file.
-                streamWriter.WriteLine(EncryptData(strXml));
-                streamWriter.Close();
-                fileWrite.Close();
+                using (FileStream fileWrite = new FileStream(TheGameConfig.DATA_PATH, FileMode.Create))
+                using (StreamWriter streamWriter = new StreamWriter(fileWrite))
+                {
+                    // FileMode.Create truncates, so each save rewrites the whole file.
+                    streamWriter.WriteLine(EncryptData(strXml));
+                }
             }
         }
         Debug.Log("SAVE DONE");

@@ -15,6 +15,11 @@ public class ThePlatformManager : MonoBehaviour
 
     void Awake()
     {
+        if (Instance)
+        {
+            Destroy(gameObject);
+            return;
+        }
         Instance = this;
         DontDestroyOnLoad(gameObject);
     }

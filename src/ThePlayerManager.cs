@@ -34,6 +34,12 @@ public class ThePlayerManager : MonoBehaviour
  
 	void Awake ()
 	{
+		// A copy made by a later load of the same scene gives way to the kept one.
+		if (Instance)
+		{
+			Destroy(gameObject);
+			return;
+		}
 		Instance = this;
 	}
  

@@ -63,7 +63,7 @@ namespace UnityEngine
             s_pendingScene = name;
         }
 
-        static void Destroy(Transform root)
+        internal static void Destroy(Transform root)
         {
             if (root.gameObject.activeInHierarchy)
                 Sleep(root.gameObject);

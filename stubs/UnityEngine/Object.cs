@@ -90,6 +90,12 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>Destroys the object with its children at once; no Start or Update runs on it after.</summary>
+        public static void Destroy(Object target)
+        {
+            Engine.Destroy((target as GameObject ?? ((Component)target).gameObject).transform);
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? ((Component)target).gameObject;
