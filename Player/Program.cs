@@ -17,9 +17,9 @@ public static partial class Scenes
     public static void Register()
     {
         Engine.AddScene("Splash", BuildSplash);
-        Engine.AddScene("Menu", BuildMenu);
-        Engine.AddScene("LevelSelection", BuildLevelSelection);
-        Engine.AddScene("Gameplay", BuildGameplay);
+        Engine.AddScene(TheStaticFunction.SCENE_MENU, BuildMenu);
+        Engine.AddScene(TheStaticFunction.SCENE_LEVEL_SELECTION, BuildLevelSelection);
+        Engine.AddScene(TheStaticFunction.SCENE_GAMEPLAY, BuildGameplay);
     }
 
     static GameObject Obj(string name, Transform parent)

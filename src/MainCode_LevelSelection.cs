@@ -41,7 +41,7 @@ public class MainCode_LevelSelection : MonoBehaviour
         m_buNextGroup.onClick.AddListener(() => { ButtonNextGroup(); });
         m_buBackGroup.onClick.AddListener(() => { ButtonBackGroup(); });
         m_buBurReport.onClick.AddListener(() => { TheStaticFunction.SentMailBurReport(); });
-        m_buBack.onClick.AddListener(() => { TheStaticFunction.OpenScene("Menu"); });
+        m_buBack.onClick.AddListener(() => { TheStaticFunction.OpenScene(TheStaticFunction.SCENE_MENU); });
         m_buSetting.onClick.AddListener(() => { ThePopupManager.Instance.Show_ScreenSetting(); });
         // Buttons are wired one by one, so the array must hold at least fifteen buttons or this
         // throws.
@@ -81,7 +81,7 @@ public class MainCode_LevelSelection : MonoBehaviour
         if (ThePlayerManager.Instance.m_iCurrentLevel <= ThePlayerManager.Instance.LIST_PLAYER_MONEY.Count + 1 || m_iIndexLevel == 1)
         {
             TheAudioManager.So_Instance.Sound_ButtonClick();
-            TheStaticFunction.OpenScene ("Gameplay");
+            TheStaticFunction.OpenScene (TheStaticFunction.SCENE_GAMEPLAY);
         }
         else //IF LEVEL IS LOCKED
         {

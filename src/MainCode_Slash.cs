@@ -29,6 +29,6 @@ public class MainCode_Slash : MonoBehaviour
     IEnumerator IE_Wait (float pTime)
     {
 		yield return new WaitForSeconds(pTime);
-		TheStaticFunction.OpenScene ("Menu");
+		TheStaticFunction.OpenScene (TheStaticFunction.SCENE_MENU);
     }
 }

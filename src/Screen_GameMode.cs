@@ -8,9 +8,9 @@ public class Screen_GameMode : MonoBehaviour
 
     void Start()
     {
-        m_buGameMode1.onClick.AddListener(() => { SetMode(ThePlayerManager.GAME_MODE.Career_Mode, "Gameplay"); });
+        m_buGameMode1.onClick.AddListener(() => { SetMode(ThePlayerManager.GAME_MODE.Career_Mode, TheStaticFunction.SCENE_GAMEPLAY); });
         m_buGameMode2.onClick.AddListener(() => { ModeTimeAttack(); });
-        m_buGameMode3.onClick.AddListener(() => { SetMode(ThePlayerManager.GAME_MODE.Burger_Workshop, "Gameplay"); });
+        m_buGameMode3.onClick.AddListener(() => { SetMode(ThePlayerManager.GAME_MODE.Burger_Workshop, TheStaticFunction.SCENE_GAMEPLAY); });
         m_buClose.onClick.AddListener(() => { TheStaticFunction.ClosePopup (gameObject); });
     }
 
@@ -21,7 +21,7 @@ public class Screen_GameMode : MonoBehaviour
         {
             // Career mode goes through level selection first, and the scene name passed in is
             // ignored.
-            TheStaticFunction.OpenScene("LevelSelection");
+            TheStaticFunction.OpenScene(TheStaticFunction.SCENE_LEVEL_SELECTION);
         }
         else
         {
@@ -38,7 +38,7 @@ public class Screen_GameMode : MonoBehaviour
         }
         else
         {
-            SetMode(ThePlayerManager.GAME_MODE.Time_Attack, "Gameplay");
+            SetMode(ThePlayerManager.GAME_MODE.Time_Attack, TheStaticFunction.SCENE_GAMEPLAY);
         }
     }
 

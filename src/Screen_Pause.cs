@@ -10,7 +10,7 @@ public class Screen_Pause : MonoBehaviour
         m_buClose.onClick.AddListener(() => { TheStaticFunction.ClosePopup (gameObject); });
         m_buGameMode.onClick.AddListener(() => { ThePopupManager.Instance.Show_ScreenGameMode(); });
         m_buBurgerShop.onClick.AddListener(() => { ThePopupManager.Instance.Show_ScreenShop(); });
-        m_buHome.onClick.AddListener(() => { TheStaticFunction.OpenScene ("Menu"); });
+        m_buHome.onClick.AddListener(() => { TheStaticFunction.OpenScene (TheStaticFunction.SCENE_MENU); });
         m_buSetting.onClick.AddListener(() => { ThePopupManager.Instance.Show_ScreenSetting(); });
         m_buLike.onClick.AddListener(() => { TheStaticFunction.OpenLink(TheGameConfig.LINK_LIKE); });
     }

@@ -30,10 +30,10 @@ public class Screen_Resuft : MonoBehaviour
             Button_Next();
         });
         m_buReplay.onClick.AddListener(delegate () {
-            TheStaticFunction.OpenScene("Gameplay");
+            TheStaticFunction.OpenScene(TheStaticFunction.SCENE_GAMEPLAY);
         });
         m_buMenu.onClick.AddListener(delegate () {
-            TheStaticFunction.OpenScene("Menu");
+            TheStaticFunction.OpenScene(TheStaticFunction.SCENE_MENU);
         });
     }
     /// <summary>
@@ -45,13 +45,13 @@ public class Screen_Resuft : MonoBehaviour
         switch (ThePlayerManager.Instance.m_eGameMode)
         {
             case ThePlayerManager.GAME_MODE.Career_Mode:
-                TheStaticFunction.OpenScene("LevelSelection");
+                TheStaticFunction.OpenScene(TheStaticFunction.SCENE_LEVEL_SELECTION);
                 break;
             case ThePlayerManager.GAME_MODE.Time_Attack:
-                TheStaticFunction.OpenScene("Gameplay");
+                TheStaticFunction.OpenScene(TheStaticFunction.SCENE_GAMEPLAY);
                 break;
             case ThePlayerManager.GAME_MODE.Burger_Workshop:
-                TheStaticFunction.OpenScene("Gameplay");
+                TheStaticFunction.OpenScene(TheStaticFunction.SCENE_GAMEPLAY);
                 break;
         }
     }
