@@ -14,7 +14,7 @@ public class Screen_GameMode : MonoBehaviour
         m_buClose.onClick.AddListener(() => { TheStaticFunction.ClosePopup (gameObject); });
     }
 
-    void SetMode(ThePlayerManager.GAME_MODE pGameMode, string m_strSceneName)
+    void SetMode(ThePlayerManager.GAME_MODE pGameMode, string pSceneName)
     {
         ThePlayerManager.Instance.m_eGameMode = pGameMode;
         if (pGameMode == ThePlayerManager.GAME_MODE.Career_Mode)
@@ -25,7 +25,7 @@ public class Screen_GameMode : MonoBehaviour
         }
         else
         {
-            TheStaticFunction.OpenScene(m_strSceneName);
+            TheStaticFunction.OpenScene(pSceneName);
         }
     }
     void ModeTimeAttack ()
