@@ -357,10 +357,10 @@ public class MainCode_Gameplay : MonoBehaviour
 		NextOrderBurger ();
 
 		// The order value is fixed here from the counts: with 5 burger layers and 2 side items it
-		// is 5*PRICE_OF_EACH_BURGER_LAYER + 2*PREI_OF_EACH_WATER. It is only added to the player's
+		// is 5*PRICE_OF_EACH_BURGER_LAYER + 2*PRICE_OF_EACH_WATER. It is only added to the player's
 		// score when the order is finished.
 		m_iScoreOfOrder += LIST_ORDER_BURGER.Count * TheGameConfig.PRICE_OF_EACH_BURGER_LAYER;
-		m_iScoreOfOrder += LIST_ORDER_WATER.Count * TheGameConfig.PREI_OF_EACH_WATER;
+		m_iScoreOfOrder += LIST_ORDER_WATER.Count * TheGameConfig.PRICE_OF_EACH_WATER;
 
 
 		// Only an order with more than one layer counts as a burger. NextOrderBurger always makes

@@ -9,7 +9,7 @@ public class TheGameConfig
     public const float TIME_OF_LEVEL = 59f;
     public const float TIME_OF_ORDER = 15f;
     public const int PRICE_OF_EACH_BURGER_LAYER = 100;
-    public const int PREI_OF_EACH_WATER = 50;
+    public const int PRICE_OF_EACH_WATER = 50;
     public const int SCORE_TO_BECOME_PRO = 100000;
 
     public const string LINK_LIKE = "https://example.com/like";
