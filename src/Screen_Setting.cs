@@ -85,20 +85,20 @@ public class Screen_Setting : MonoBehaviour
     }
     void Button_Sound()
     {
-        // Same as music, but for the sound manager. SaveSoun(false) stores "on".
+        // Same as music, but for the sound manager. SaveSound(false) stores "on".
         if (TheAudioManager.So_Instance.isMute() == true)//trc là tắt
         {
             m_buSound.image.color = Color.white;
             m_txtSound.text = "Sound on";
             TheAudioManager.So_Instance.MuteOff();
-            TheDataStorage.Instance.SaveSoun(false);
+            TheDataStorage.Instance.SaveSound(false);
         }
         else
         {
             m_buSound.image.color = Color.gray;
             m_txtSound.text = "Sound off";
             TheAudioManager.So_Instance.MuteOn();
-            TheDataStorage.Instance.SaveSoun(true);
+            TheDataStorage.Instance.SaveSound(true);
         }
     }
 }

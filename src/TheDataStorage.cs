@@ -224,7 +224,7 @@ public class TheDataStorage : MonoBehaviour
             PlayerPrefs.SetString("MUSIC", "on");
         }
     }
-    public void SaveSoun(bool isMute)
+    public void SaveSound(bool isMute)
     {
         if (isMute == true)
         {
