@@ -21,7 +21,7 @@ public class TheDataStorage : MonoBehaviour
 
     private void Awake()
     {
-        // Unit runs straight away and both its paths read ThePlayerManager.Instance, so that
+        // Init runs straight away and both its paths read ThePlayerManager.Instance, so that
         // instance must already be set. A copy made by a later load of the same scene gives way
         // to the kept one.
         if (Instance)
@@ -31,12 +31,12 @@ public class TheDataStorage : MonoBehaviour
         }
         Instance = this;
         DontDestroyOnLoad(this.gameObject);
-        Unit();
+        Init();
     }
     /// <summary>
-    /// Unit data 1 lần duy nhất đầu game
+    /// Init data 1 lần duy nhất đầu game
     /// </summary>
-    public void Unit()
+    public void Init()
     {
         // On first run there is no file, so the current in-memory progress is written to create
         // one.
