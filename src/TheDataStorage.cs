@@ -65,9 +65,9 @@ public class TheDataStorage : MonoBehaviour
         //Makes stream of encrypted data
 
         var objtransform = objrijndaelManaged.CreateEncryptor();
-        var decryptArray = objtransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+        var encryptArray = objtransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
         // Base64 turns the ciphertext into text for WriteLine. 32 bytes become 44 characters.
-        return Convert.ToBase64String(decryptArray, 0, decryptArray.Length);
+        return Convert.ToBase64String(encryptArray, 0, encryptArray.Length);
     }
     /// <summary>
     /// Giải mã chuỗi
@@ -78,11 +78,11 @@ public class TheDataStorage : MonoBehaviour
     {
         // The trailing newline from WriteLine is whitespace, which Convert.FromBase64String
         // ignores.
-        var toEncryptArray = Convert.FromBase64String(toDecrypt);
+        var toDecryptArray = Convert.FromBase64String(toDecrypt);
         //RijndaelManaged object used for AES algorithm
         var objrijndaelManaged = CreateRijndaelManaged();
         var objtransform = objrijndaelManaged.CreateDecryptor();
-        var decryptArray = objtransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+        var decryptArray = objtransform.TransformFinalBlock(toDecryptArray, 0, toDecryptArray.Length);
         return Encoding.UTF8.GetString(decryptArray);
     }
     /// <summary>
@@ -193,9 +193,9 @@ public class TheDataStorage : MonoBehaviour
     }
     public bool isMusicMute()
     {
-        string m_sStatus = PlayerPrefs.GetString("MUSIC");
+        string strStatus = PlayerPrefs.GetString("MUSIC");
         // A missing key counts as not muted. Any value other than "on" counts as muted.
-        if (m_sStatus.Equals(string.Empty) || m_sStatus.Equals("on"))
+        if (strStatus.Equals(string.Empty) || strStatus.Equals("on"))
         {
             return false;
         }
@@ -204,8 +204,8 @@ public class TheDataStorage : MonoBehaviour
     }
     public bool isSoundMute()
     {
-        string m_sStatus = PlayerPrefs.GetString("SOUND");
-        if (m_sStatus.Equals(string.Empty) || m_sStatus.Equals("on"))
+        string strStatus = PlayerPrefs.GetString("SOUND");
+        if (strStatus.Equals(string.Empty) || strStatus.Equals("on"))
         {
             return false;
         }
