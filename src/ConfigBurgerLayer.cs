@@ -73,9 +73,9 @@ public class ConfigBurgerLayer : MonoBehaviour
         {
             if (ThePlayerManager.Instance.m_iMaxCurrentLevel + 1 >= LIST_CONFIG_WATER[i].pLevelUnlock )
             {
-                CONFIG_WATER strLayerBurger = LIST_CONFIG_WATER[i];
-                strLayerBurger.pUnlocked = true;
-                LIST_CONFIG_WATER[i] = strLayerBurger;
+                CONFIG_WATER strWater = LIST_CONFIG_WATER[i];
+                strWater.pUnlocked = true;
+                LIST_CONFIG_WATER[i] = strWater;
             }
         }
     }
