@@ -151,7 +151,7 @@ public class MainCode_Gameplay : MonoBehaviour
 
 		//Check Is Show Arrow Training
 		if (ThePlayerManager.Instance.m_iCurrentLevel != 1) {
-			m_objArrowTraining.gameObject.SetActive (false);
+			m_objArrowTraining.SetActive (false);
 		}
         ThePopupManager.Instance.Show_ScreenMessTarget();
 
@@ -192,43 +192,43 @@ public class MainCode_Gameplay : MonoBehaviour
 				{
 				case ConfigBurgerLayer.BURGER_LAYER.Lower_Bread:
 					m_arrButtonCallBurger [0].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallBurger [0].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallBurger [0].enabled = false;
 					break;
 				case ConfigBurgerLayer.BURGER_LAYER.Ketchup:
 					m_arrButtonCallBurger [1].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallBurger [1].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallBurger [1].enabled = false;
 					break;
 				case ConfigBurgerLayer.BURGER_LAYER.Meat:
 					m_arrButtonCallBurger [2].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallBurger [2].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallBurger [2].enabled = false;
 					break;
 				case ConfigBurgerLayer.BURGER_LAYER.Cheese:
 					m_arrButtonCallBurger [3].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallBurger [3].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallBurger [3].enabled = false;
 					break;
 				case ConfigBurgerLayer.BURGER_LAYER.Egg:
 					m_arrButtonCallBurger [4].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallBurger [4].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallBurger [4].enabled = false;
 					break;
 				case ConfigBurgerLayer.BURGER_LAYER.Onion_and_Tomatoes:
 					m_arrButtonCallBurger [5].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallBurger [5].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallBurger [5].enabled = false;
 					break;
 				case ConfigBurgerLayer.BURGER_LAYER.Salad:
 					m_arrButtonCallBurger [6].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallBurger [6].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallBurger [6].enabled = false;
 					break;
 				case ConfigBurgerLayer.BURGER_LAYER.Top_Bread:
 					m_arrButtonCallBurger [7].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallBurger [7].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallBurger [7].enabled = false;
 					break;
 				case ConfigBurgerLayer.BURGER_LAYER.Bacon:
 					m_arrButtonCallBurger [8].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallBurger [8].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallBurger [8].enabled = false;
 					break;
 				case ConfigBurgerLayer.BURGER_LAYER.Ham:
 					m_arrButtonCallBurger [9].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallBurger [9].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallBurger [9].enabled = false;
 					break;
 				default:
 					break;
@@ -244,27 +244,27 @@ public class MainCode_Gameplay : MonoBehaviour
 				{
 				case ConfigBurgerLayer.WATER.BanhNgot:
 					m_arrButtonCallWater [3].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallWater [3].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallWater [3].enabled = false;
 					break;
 				case ConfigBurgerLayer.WATER.Bia:
 					m_arrButtonCallWater [5].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallWater [5].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallWater [5].enabled = false;
 					break;
 				case ConfigBurgerLayer.WATER.Coca:
 					m_arrButtonCallWater [2].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallWater [2].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallWater [2].enabled = false;
 					break;
 				case ConfigBurgerLayer.WATER.Kem:
 					m_arrButtonCallWater [4].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallWater [4].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallWater [4].enabled = false;
 					break;
 				case ConfigBurgerLayer.WATER.KhoaiTayChien:
 					m_arrButtonCallWater [1].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallWater [1].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallWater [1].enabled = false;
 					break;
 				case ConfigBurgerLayer.WATER.Sua:
 					m_arrButtonCallWater [0].transform.GetChild (0).gameObject.SetActive (false);
-					m_arrButtonCallWater [0].GetComponent<Button> ().enabled = false;
+					m_arrButtonCallWater [0].enabled = false;
 					break;
 				default:
 					break;
@@ -400,7 +400,7 @@ public class MainCode_Gameplay : MonoBehaviour
 		TheAudioManager.So_Instance.Sound_NewOrder ();
 		//Check Is Show Arrow Training
 		if (ThePlayerManager.Instance.m_iCurrentLevel == 1) {
-			m_objArrowTraining.gameObject.SetActive (true);
+			m_objArrowTraining.SetActive (true);
 		} 
 		m_objArrowTraining.transform.position = m_arrButtonCallBurger [0].transform.position;
 

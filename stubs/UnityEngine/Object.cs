@@ -117,7 +117,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return m_transform; } }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get; private set; } = true;
 
         public bool activeInHierarchy
