@@ -25,9 +25,9 @@ public class MainCode_LevelSelection : MonoBehaviour
 	void Start ()
     {
         GoogleAnalyticsV4.instance.SentScreen("SCREEN: LEVEL SELECTION");
-        // Opens on the group holding the next unplayed level. The division is integer, so
-        // RoundToInt does nothing: 14 entries give group 1, 15 give group 2 (levels 16 to 30).
-        m_iIndexGroup = Mathf.RoundToInt(ThePlayerManager.Instance.LIST_PLAYER_MONEY.Count / 15) + 1;
+        // Opens on the group holding the next unplayed level: 14 entries give group 1, 15 give
+        // group 2 (levels 16 to 30).
+        m_iIndexGroup = ThePlayerManager.Instance.LIST_PLAYER_MONEY.Count / 15 + 1;
         Debug.Log("m_iIndexGroup " + m_iIndexGroup);
         SetNumberForButtonLevel();
         ListenButton();

@@ -25,14 +25,6 @@ namespace UnityEngine
         }
     }
 
-    public static class Mathf
-    {
-        public static int RoundToInt(float f)
-        {
-            return (int)Math.Round(f);
-        }
-    }
-
     public static class Screen
     {
         public static int width = 1080;
