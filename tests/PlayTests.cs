@@ -105,7 +105,7 @@ public class PlayTests : GameRun
         Assert.Contains("MISS (red)", Now());
         Assert.Equal(300, ThePlayerManager.Instance.m_iPlayerScore);
 
-        Engine.Wait(15);
+        Engine.Wait(TheGameConfig.TIME_OF_ORDER);
         Assert.Equal(2, MainCode_Gameplay.Instance.m_iCountBurger);
         Assert.Contains("0:43", Now());
         Engine.Wait(34);
